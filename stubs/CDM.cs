@@ -85,8 +85,6 @@ namespace CDM
         // The host's part: sets a declared argument from text, converted to its declared type.
         public void setArgument(string name, string text)
         {
-            if (!parsers.ContainsKey(name))
-                throw new ArgumentException(name + " is not an argument of this diag");
             values[name] = parsers[name](text);
         }
 

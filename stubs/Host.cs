@@ -28,7 +28,7 @@ namespace CDM
                 Console.WriteLine(failure == null ? "PASSED" : "FAILED " + failure.Code + ": " + failure.Message);
                 return failure == null ? 0 : 1;
             }
-            catch (Exception e) when (e is ArgumentException || e is FormatException)
+            catch (ArgumentException e)
             {
                 Console.WriteLine(e.Message);
                 return 2;
