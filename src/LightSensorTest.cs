@@ -33,7 +33,7 @@ namespace LightSensorTest
 
             declareArgument<bool>("AutoStart", false, "If AutoStart is true, the user will not see the first prompt before the test starts", null, ArgRequirement.Required);
             declareArgument<int>("MaxThreshold", 30000, "The maximum value Lux can be in order to pass",  new ComparableConstraint<int>(ConstraintCompareType.NE, 0), ArgRequirement.Optional);
-            declareArgument<int>("MinThreshold", 0, "The minimum value Lux can be in order to pass",  new ComparableConstraint<int>(ConstraintCompareType.NE, 0), ArgRequirement.Optional);
+            declareArgument<int>("MinThreshold", 0, "The minimum value Lux can be in order to pass",  null, ArgRequirement.Optional);
             declareArgument<uint>("Prompt", 23, "The message ID the first prompt will display", null, ArgRequirement.Required);
             declareArgument<uint>("RetryPrompt", 25, "The message ID the first prompt will display", null, ArgRequirement.Required);
 
