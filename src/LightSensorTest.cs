@@ -41,11 +41,9 @@ namespace LightSensorTest
 
         public string GetLuxReadingAsString()
         {
-            string luxReadingAsString = "No Value";
             _LightSensor = Windows.Devices.Sensors.LightSensor.GetDefault();
             LightSensorReading luxReading = _LightSensor.GetCurrentReading();
-            luxReadingAsString = String.Format("{0}", luxReading.IlluminanceInLux);
-            return luxReadingAsString;
+            return String.Format("{0}", luxReading.IlluminanceInLux);
         }
 
         /// <summary>
@@ -55,10 +53,7 @@ namespace LightSensorTest
         /// </summary>
         public int LuxAsInt(string _formattedLuxReading)
         {
-            int luxAsInt = 0;
-            luxAsInt = Convert.ToInt32(Convert.ToDouble(_formattedLuxReading));
-            
-            return luxAsInt;
+            return Convert.ToInt32(Convert.ToDouble(_formattedLuxReading));
         }
 
         public override DataCollection.AttemptInfo run()
